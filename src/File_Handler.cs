@@ -107,8 +107,11 @@ namespace File_Functions
 
         public static bool try_select_directories(out IEnumerable<string> output_directory)
         {
-            output_directory = null;
-            return false;
+            var directories = new List<string>();
+            // The dialog is shown again after each choice, until the user cancels.
+            while (try_select_a_directory(out string directory_name)) directories.Add(directory_name);
+            output_directory = directories.Count > 0 ? directories : null;
+            return directories.Count > 0;
         }
 
         public static bool try_select_a_file(out string f)
