@@ -62,9 +62,8 @@ namespace File_Functions
                 {
                     fileInfo.Directory.Create();
                 }
-                catch (Exception e)
+                catch
                 {
-                    string m = e.Message;
                     return false;
                 }
             }
@@ -75,9 +74,8 @@ namespace File_Functions
                 File.Create(path).Dispose();
                 return true;
             }
-            catch (Exception e)
+            catch
             {
-                string m = e.Message;
                 return false;
             }
         }
@@ -97,9 +95,8 @@ namespace File_Functions
                     file.Delete();
                 }
             }
-            catch (Exception e)
+            catch
             {
-                string m = e.Message;
                 return false;
             }
             return true;
@@ -176,9 +173,8 @@ namespace File_Functions
 
                 return null;
             }
-            catch(Exception e)
+            catch
             {
-                string m = e.Message;
                 return null;
             }
         }
