@@ -16,7 +16,7 @@ namespace File_Functions
             {
                 // GetFullPath throws on null, empty, malformed or over-long paths; the result is
                 // unused, so this only rejects invalid input before any disk access.
-                string full_path = Path.GetFullPath(path);
+                Path.GetFullPath(path);
             }
             catch
             {
@@ -43,7 +43,7 @@ namespace File_Functions
         {
             try
             {
-                string full_path = Path.GetFullPath(path);
+                Path.GetFullPath(path);
             }
             catch
             {
