@@ -1,7 +1,6 @@
 namespace File_Functions
 {
     using Autodesk.AutoCAD.ApplicationServices;
-    using Autodesk.AutoCAD.DatabaseServices;
     using Autodesk.AutoCAD.EditorInput;
     using System;
     using System.Collections.Generic;
@@ -114,9 +113,6 @@ namespace File_Functions
         public static bool try_select_a_file(out string f)
         {
             f = "";
-            // This value is unused; the prompt below goes through the active document's editor,
-            // which must exist.
-            Database workingDatabase = HostApplicationServices.WorkingDatabase;
             Editor editor = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
             PromptOpenFileOptions pOptions = new PromptOpenFileOptions("Please select a file : ");
             PromptFileNameResult pResult = editor.GetFileNameForOpen(pOptions);

@@ -2,16 +2,6 @@
 // that File_Handler calls; the editor's file prompt reads the name from standard input.
 using System;
 
-namespace Autodesk.AutoCAD.DatabaseServices
-{
-    public class Database { }
-
-    public static class HostApplicationServices
-    {
-        public static Database WorkingDatabase { get; } = new Database();
-    }
-}
-
 namespace Autodesk.AutoCAD.ApplicationServices
 {
     using Autodesk.AutoCAD.EditorInput;
